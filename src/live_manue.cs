@@ -81,10 +81,6 @@ public class live_manue : MonoBehaviour {
        
         issplash = true;
         audio.volume = 0.5f;
-        // Setting showtitle to false here means the title and loading bar branch in OnGUI never
-        // runs from this Start. The field is static, so the value carries over to later menu
-        // loads.
-        showtitle = false;
         loadbar = true;
 		 isgunopen=0;
 		// GunOpen holds 0 while the second gun is locked and 1 once it is bought. The key is
