@@ -33,6 +33,13 @@ public class JobTests {
         return menu;
     }
 
+    static void WeaponScreen()
+    {
+        MainMenu();
+        Click("MainMenu/Play");
+        Click("LevelsMenu/Lake");
+    }
+
     // clicks the middle of the button drawn with that picture
     static void Click(string picture)
     {
@@ -78,9 +85,7 @@ public class JobTests {
     public void LakeMap_ShowsWeaponsWithBalance_BackReturnsToMap()
     {
         PlayerPrefs.SetInt("TotalScore", 120);
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Assert.True(Shows("texture LevelsMenu/Weapon_bg"));
         Assert.True(Shows("label $ 120"));
         Click("Back");
@@ -90,9 +95,7 @@ public class JobTests {
     [Fact]
     public void Shotgun_StartsSpinnerAndLoadsLevel1WithGun0()
     {
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Click("LevelsMenu/Short Gun");
         Assert.Equal(0, GunHanddle.gun_check);
         Assert.Equal(new[] { "spinner style Large", "spinner starts", "LoadLevel 1" }, Engine.log.Where(l => !l.StartsWith("print")));
@@ -102,16 +105,12 @@ public class JobTests {
     public void LockedGun_IsBoughtFor300_AndStaysOpenAfterRestart()
     {
         PlayerPrefs.SetInt("TotalScore", 500);
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Click("LevelsMenu/870MCS");
         Assert.True(Shows("label $ 200"));
         Assert.True(Shows("button LevelsMenu/Mcsgun_off"));
         Assert.Equal(1, PlayerPrefs.GetInt("GunOpen"));
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Assert.True(Shows("button LevelsMenu/Mcsgun_off"));
         Assert.True(Shows("label $ 200"));
     }
@@ -120,9 +119,7 @@ public class JobTests {
     public void LockedGun_Needs300Points_Exactly300LeavesNothing()
     {
         PlayerPrefs.SetInt("TotalScore", 299);
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Click("LevelsMenu/870MCS");
         Assert.True(Shows("label $ 299"));
         Assert.True(Shows("button LevelsMenu/870MCS"));
@@ -137,9 +134,7 @@ public class JobTests {
     public void OpenGun_LoadsLevel1WithGun1()
     {
         PlayerPrefs.SetInt("GunOpen", 1);
-        MainMenu();
-        Click("MainMenu/Play");
-        Click("LevelsMenu/Lake");
+        WeaponScreen();
         Click("LevelsMenu/Mcsgun_off");
         Assert.Equal(1, GunHanddle.gun_check);
         Assert.Contains("LoadLevel 1", Engine.log);
