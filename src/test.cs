@@ -71,7 +71,7 @@ public class test : MonoBehaviour {
             }
             else if (count == 5)
             {
-                dead = false;
+                dead = true;
                 CancelInvoke("Attack");
                 CancelInvoke("Running");
                 CancelInvoke("Walk_To_Player");
@@ -113,13 +113,13 @@ public class test : MonoBehaviour {
     {
         // The enemy moves at 5 units per second along its own forward axis, which was pointed at
         // the target by LookAt.
-        transform.Translate(Vector3.forward * Time.deltaTime * 5);
+        transform.Translate(Vector3.forward * 0.03f * 5);
        
     }
 
  public virtual void Running2()
  {
-     transform.Translate(Vector3.forward * Time.deltaTime * 5);
+     transform.Translate(Vector3.forward * 0.03f * 5);
 
  }
 
@@ -130,7 +130,7 @@ public class test : MonoBehaviour {
         bullet = GameObject.FindGameObjectWithTag("Bullet");
         // Within 30 units the run animation is queued. Within 25 units the enemy stops, swings,
         // and raises kill1, which keeps the full-screen overlay shown from then on.
-        if (Distanc < 30)
+        if (Distanc < 30 && count < 5)
         {
             Invoke("animat", 0);
            

@@ -242,6 +242,12 @@ public class JobTests {
         Assert.Equal(stopped, enemy.transform.position);
         Assert.InRange(sounds.Count, 2, 3);
         Assert.All(sounds.Skip(1).Zip(sounds, (later, sooner) => later - sooner), gap => Assert.True(gap >= 1));
+        for (int hit = 0; hit < 5; hit++)
+            Example.Hit(enemy);
+        int dying = Engine.log.Count;
+        Engine.Wait(2.5f);
+        Assert.Equal("die", enemy.animation.playing);
+        Assert.DoesNotContain("player: Play", Engine.log.Skip(dying));
     }
 
     [Fact]

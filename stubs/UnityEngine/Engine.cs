@@ -19,7 +19,6 @@ public static class Engine {
     // then each script's Start (its first frame only), Update and OnGUI.
     public static void Frame()
     {
-        Time.deltaTime = step;
         Time.time += step;
         foreach (GameObject due in scene.Where(o => o.destroyAt <= Time.time).ToArray())
         {
@@ -59,7 +58,7 @@ public static class Engine {
 
 public static class Time {
 
-    public static float time, deltaTime;
+    public static float time;
 }
 
 public static class Screen {
