@@ -284,7 +284,7 @@ public virtual void OnGUI()
             // OnGUI runs several times a frame while the splash is up, so this schedules endsplash
             // again on every call. The splash ends four seconds after the first call, and any
             // later pending calls just clear issplash again.
-            Invoke("endsplash", (float)4);
+            Invoke("endsplash", 4f);
 
         }//-------run title one time-----
          else
@@ -569,7 +569,7 @@ public virtual void MapMenu()
         {
            
             buttonStyle.normal.background = LevelLockedTexture as Texture2D;
-            if (GUI.Button(new Rect(((x) + (GetWidth(38))), ((y) + (GetHeight(10))), ((GetWidth(40))), ((GetHeight(60)))), "", buttonStyle))
+            if (GUI.Button(new Rect(x + GetWidth(38), y + GetHeight(10), GetWidth(40), GetHeight(60)), "", buttonStyle))
             {
             }
         }
@@ -577,7 +577,7 @@ public virtual void MapMenu()
 
 public virtual void loadingbar()
     {
-        GUI.DrawTexture(new Rect((GetWidth(290)), (GetHeight(430)), (GetWidth(200)), (GetHeight(40))), loadingtexture);
+        GUI.DrawTexture(new Rect(GetWidth(290), GetHeight(430), GetWidth(200), GetHeight(40)), loadingtexture);
         GUI.DrawTexture(new Rect(pos.x, pos.y, size.x * Mathf.Clamp01(progress), size.y), progressBarFull, ScaleMode.ScaleAndCrop, false, size.x / size.y);
         print("prograssbar..." + Mathf.Clamp01(progress));
         // The loading bar only ends the title screen once the clamped progress reaches exactly 1.

@@ -160,7 +160,7 @@ public class test : MonoBehaviour {
  public virtual void OnGUI()
     {
         if (kill1 == true)
-    GUI.DrawTexture(new Rect(0, 0 ,(float) Screen.width, (float)Screen.height), tex);   
+    GUI.DrawTexture(new Rect(0, 0 , Screen.width, Screen.height), tex);   
        
     }
 
