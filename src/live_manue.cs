@@ -415,9 +415,8 @@ public virtual int GetHeight(float value)
     {
         // Scales a height designed for a 480-pixel-tall screen. For example, 270 on a 1080 screen
         // gives 270*100/480 = 56.25%, which is 607 px, truncated by the int cast.
-        float setPerecntage = (value * 100) / 480;
-        int returnHeight = (int)((Screen.height*setPerecntage) /100);
-        return returnHeight;
+        float percentage = (value * 100) / 480;
+        return (int)((Screen.height*percentage) /100);
     }
 
     //------Set Width As per 800 reference screen Width-------
@@ -425,9 +424,8 @@ public virtual int GetHeight(float value)
     {
         // Scales a width designed for an 800-pixel-wide screen. For example, 80 on 1920 gives 10%,
         // which is 192 px.
-        float setPerecntage = (value * 100) / 800;
-        int returnWidth = (int)((Screen.width * setPerecntage) / 100);
-        return returnWidth;
+        float percentage = (value * 100) / 800;
+        return (int)((Screen.width * percentage) / 100);
     }
 
 public virtual void MapMenu()
@@ -539,7 +537,6 @@ public virtual void MapMenu()
     public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
     {
         //------------get the value of level from the Player Prefab 0 for Lock 1 for UnLock-----------
-        int crown = PlayerPrefs.GetInt("level" + level);
         bool isLocked;
         // A level counts as locked only when its LockedLevel key reads 0, which includes a missing
         // key. Start forces LockedLevel1 to 1.
@@ -548,10 +545,7 @@ public virtual void MapMenu()
         else
             isLocked = false;
       
-        Rect cLevelPose = new Rect(x, y, w, h);
-        int wwPose = (int)cLevelPose.width;
-        int hhpose = (int)cLevelPose.height;
-        if (GUI.Button(cLevelPose, "", lvltextur))
+        if (GUI.Button(new Rect(x, y, w, h), "", lvltextur))
         {
             if (!isLocked)
             {
