@@ -8,11 +8,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job of the menu and of the enemy, run through the example's scenes and the stand-in's frames.
+// What the menu and the enemy do, run through the example's scenes and the stand-in's frames.
 // The statics are shared, so every test starts as a new run of the program would.
-public class JobTests {
+public class GameTests {
 
-    public JobTests()
+    public GameTests()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
         Time.time = 0;
